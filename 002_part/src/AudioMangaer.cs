@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class AudioMangaer : MonoBehaviour {
+public AudioMangaer(){
+}
+	public AudioClip[] audioClipArray;
+
+	// Use this for initialization
+	void Start () {
+	
+		// The integer Random.Range excludes the top value, so any index is valid; an empty array
+		// throws.
+		audio.clip = audioClipArray[Random.Range(0,audioClipArray.Length)];
+		audio.Play ();
+		
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+
+			// A new random track starts when the last one stops; the same track can repeat.
+			if(!audio.isPlaying){
+				audio.clip = audioClipArray[Random.Range(0,audioClipArray.Length)];
+				audio.Play ();
+			}
+		}
+
+
+
+}
