@@ -80,7 +80,7 @@ public class MainMenuNew : MonoBehaviour
     public virtual void Start()
     {
         loading = false;
-        AdsManager.ShowBanner();
+        AdsManager.ShowUnityBanner();
         // On the first menu load of each run, steering is forced as the turn control even if tilt
         // was saved before.
         if (controleboolean)

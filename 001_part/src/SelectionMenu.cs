@@ -61,7 +61,7 @@ public class SelectionMenu : MonoBehaviour
 
     public virtual void Start()
     {
-        AdsManager.ShowBanner();
+        AdsManager.ShowUnityBanner();
         TimeStyle.fontSize = GetFontSize(22);
         TimeStyle.font = Resources.Load("arial") as Font;
         TimeStyle.fontStyle = FontStyle.BoldAndItalic;

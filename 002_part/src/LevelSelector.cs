@@ -55,7 +55,7 @@ public class LevelSelector : MonoBehaviour {
 		if (Target_Level <= PlayerPrefs.GetInt ("UnlockedLevel")) {
 			PlayerPrefs.SetInt ("level", Target_Level);
 			PlayerPrefs.Save ();
-			showLoadingLevels ();
+			StartCoroutine (showLoadingLevels ());
 			Application.LoadLevel (1);
 
 			LoadingSign.SetActive (true);
@@ -68,7 +68,7 @@ public class LevelSelector : MonoBehaviour {
 		
 		PlayerPrefs.Save ();
 		
-		showLoadingLevels ();
+		StartCoroutine (showLoadingLevels ());
 		Application.LoadLevel (1);
 
 		
@@ -83,7 +83,7 @@ public class LevelSelector : MonoBehaviour {
 
 
 
-	IEnumerable showLoadingLevels()
+	IEnumerator showLoadingLevels()
 	{
 		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Small);
 		Handheld.StartActivityIndicator (); 

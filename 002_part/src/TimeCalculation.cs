@@ -211,7 +211,7 @@ public class TimeCalculation : MonoBehaviour {
 				// Coins are given only when an earlier record existed and was beaten. A first
 				// clear, with no stored record, earns nothing.
 				if (BestTimeOfLevel > TimeInt) {
-					PlayerPrefs.SetInt ("EarnedCoins", PlayerPrefs.GetInt ("EarnedCoins") + 5);	
+					PlayerPrefs.SetInt ("TOTALCOINS", PlayerPrefs.GetInt ("TOTALCOINS") + 5);	
 				}
 			}
 		}
