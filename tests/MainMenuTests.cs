@@ -6,7 +6,6 @@ public class MainMenuTests : SceneTest
     [Fact]
     public void PlayAsksForTheTruckShopAndEachClickOnTheSoundButtonTogglesIt()
     {
-        MainMenuNew.controleboolean = true; // a new run of the app
         new GameObject("AdsManager").AddComponent<AdsManager>();
         new GameObject("MainMenu").AddComponent<MainMenuNew>();
         Engine.Frame();
