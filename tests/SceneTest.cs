@@ -14,6 +14,8 @@ public abstract class SceneTest
         Engine.Clear();
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
+        Engine.Held.Clear();
+        Engine.Axes.Clear();
         NewRun();
     }
 
