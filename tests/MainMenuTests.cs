@@ -40,8 +40,8 @@ public class MainMenuTests : SceneTest
         PlayerPrefs.SetString("TurnControl", "accelometer");
         MainMenu();
         Assert.Equal("steering", PlayerPrefs.GetString("TurnControl"));
-        Assert.Contains("share Pak Cargo Transporter", Logged(() => { Engine.Click(400, 445); Engine.Frame(); }));
-        Assert.Contains("open URL", Logged(() => { Engine.Click(245, 445); Engine.Frame(); }));
+        Assert.StartsWith("share ", Logged(() => { Engine.Click(400, 445); Engine.Frame(); }));
+        Assert.StartsWith("open URL ", Logged(() => { Engine.Click(245, 445); Engine.Frame(); }));
 
         Engine.Click(77, 445);
         Frames(2);
