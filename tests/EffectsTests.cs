@@ -48,12 +48,14 @@ public class EffectsTests : SceneTest
         var hud = Add<Canvas>("HUD");
         var camera = Add<Camera>("Free Camera");
         var free = camera.gameObject.AddComponent<screenshotcam>();
-        free.path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "shot");
+        var folder = Directory.CreateTempSubdirectory().FullName;
+        free.path = Path.Combine(folder, "shot");
         Engine.Frame();
         Engine.Tap(KeyCode.C);
         Engine.Frame();
         Assert.False(hud.gameObject.activeSelf);
         Assert.True(File.Exists(free.path + "1.png"));
+        Directory.Delete(folder, true);
         Assert.Equal(2, PlayerPrefs.GetInt("picnumber"));
         Frames(61);
         Assert.True(hud.gameObject.activeSelf);
