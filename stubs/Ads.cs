@@ -1,6 +1,6 @@
 // Stand-ins for the ad services: Google Mobile Ads (AdMob), Unity Ads, Chartboost and StartApp. An ad is ready once it
 // is requested, loaded or cached (Unity Ads: after Initialize; StartApp loads by itself); showing one uses it up until
-// the next request. Every show, banner show and banner hide writes one line naming the network.
+// the next request. Every show, and each banner show, hide and destroy, writes one line naming the network.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -44,6 +44,8 @@ namespace GoogleMobileAds.Api
         public void Show() => Debug.Log("AdMob banner shown");
 
         public void Hide() => Debug.Log("AdMob banner hidden");
+
+        public void Destroy() => Debug.Log("AdMob banner destroyed");
     }
 
     public class InterstitialAd
@@ -57,6 +59,8 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => loaded = true;
 
         public bool IsLoaded() => loaded;
+
+        public void Destroy() => loaded = false;
 
         public void Show()
         {

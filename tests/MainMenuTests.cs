@@ -73,9 +73,9 @@ public class MainMenuTests : SceneTest
         var play = Add<MenuControl>("Play");
         play.gameObject.AddComponent<Renderer>();
         play.gameObject.SendMessage("OnMouseEnter");
-        Assert.Equal(Color.red, play.renderer.material.color);
+        Assert.Equal(Color.red, play.GetComponent<Renderer>().material.color);
         play.gameObject.SendMessage("OnMouseExit");
-        Assert.Equal(Color.white, play.renderer.material.color);
+        Assert.Equal(Color.white, play.GetComponent<Renderer>().material.color);
         play.gameObject.SendMessage("OnMouseDown");
         Assert.Equal("1", Engine.Scene);
         Assert.False(Engine.QuitRequested);

@@ -12,12 +12,12 @@ public class MenuControl : MonoBehaviour
 
     public virtual void OnMouseEnter()
     {
-        renderer.material.color = Color.red;
+        GetComponent<Renderer>().material.color = Color.red;
     }
 
     public virtual void OnMouseExit()
     {
-        renderer.material.color = Color.white;
+        GetComponent<Renderer>().material.color = Color.white;
     }
 
     public virtual void OnMouseDown()

@@ -41,6 +41,7 @@ public class AdsManager : MonoBehaviour
 	//request banner
 	private void RequestBanner ()
 	{
+		if (bannerView != null) bannerView.Destroy ();
 		bannerView = new BannerView (BannerID, AdSize.Banner, adPos);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd (request);
@@ -48,6 +49,7 @@ public class AdsManager : MonoBehaviour
 
 	private void RequestInterstitial ()//request full-screen ad
 	{
+		if (interstitial != null) interstitial.Destroy ();
 		interstitial = new InterstitialAd (InterstitialsAdID);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		interstitial.LoadAd (request); //调用加载广告

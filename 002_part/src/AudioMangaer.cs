@@ -10,8 +10,8 @@ public AudioMangaer(){
 	
 		// The integer Random.Range excludes the top value, so any index is valid; an empty array
 		// throws.
-		audio.clip = audioClipArray[Random.Range(0,audioClipArray.Length)];
-		audio.Play ();
+		GetComponent<AudioSource>().clip = audioClipArray[Random.Range(0,audioClipArray.Length)];
+		GetComponent<AudioSource>().Play ();
 		
 	
 	}
@@ -21,9 +21,9 @@ public AudioMangaer(){
 
 
 			// A new random track starts when the last one stops; the same track can repeat.
-			if(!audio.isPlaying){
-				audio.clip = audioClipArray[Random.Range(0,audioClipArray.Length)];
-				audio.Play ();
+			if(!GetComponent<AudioSource>().isPlaying){
+				GetComponent<AudioSource>().clip = audioClipArray[Random.Range(0,audioClipArray.Length)];
+				GetComponent<AudioSource>().Play ();
 			}
 		}
 

@@ -68,7 +68,7 @@ void enablecanvas(){
 			transform.position += transform.right * (normalMoveSpeed * slowMoveFactor) * Input.GetAxisRaw ("Horizontal") * 0.1f;
 		} else {
 			transform.position += transform.forward * normalMoveSpeed * Input.GetAxisRaw ("Vertical") * 0.1f;
-			transform.position += transform.right * normalMoveSpeed * Input.GetAxisRaw ("Horizontal") * 0.2f;
+			transform.position += transform.right * normalMoveSpeed * Input.GetAxisRaw ("Horizontal") * 0.1f;
 		}
 
 		if (Input.GetKey (KeyCode.Q)) {transform.position += transform.up * climbSpeed * 0.2f;}

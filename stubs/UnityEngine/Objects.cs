@@ -89,8 +89,11 @@ namespace UnityEngine
 
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
+        // As in the engine versions with SceneManager and Advertisement.Banner, the shortcuts are errors to use.
+        [Obsolete("Use GetComponent<Renderer>() instead.", true)]
         public Renderer renderer => GetComponent<Renderer>();
 
+        [Obsolete("Use GetComponent<AudioSource>() instead.", true)]
         public AudioSource audio => GetComponent<AudioSource>();
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
