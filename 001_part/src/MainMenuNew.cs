@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Main menu drawn with immediate-mode GUI. Only one screen is drawn per frame: the control picker,
@@ -65,10 +63,7 @@ public class MainMenuNew : MonoBehaviour
 
     private bool iscontrole;
 
-    /// <summary>
-    /// Held as object and read through RuntimeServices.ToBool; it only ever holds a bool here.
-    /// </summary>
-    private object isQuit;
+    private bool isQuit;
 
     public bool loading;
 
@@ -177,13 +172,13 @@ public class MainMenuNew : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (Input.GetKeyUp(KeyCode.Escape) && !RuntimeServices.ToBool(isQuit))
+        if (Input.GetKeyUp(KeyCode.Escape) && !isQuit)
         {
             isQuit = true;
         }
         else
         {
-            if (Input.GetKeyUp(KeyCode.Escape) && RuntimeServices.ToBool(isQuit))
+            if (Input.GetKeyUp(KeyCode.Escape) && isQuit)
             {
                 isQuit = false;
             }
@@ -200,7 +195,7 @@ public class MainMenuNew : MonoBehaviour
         {
             showcontrole();
         }
-        else if (RuntimeServices.ToBool(isQuit))
+        else if (isQuit)
         {
             Quit();
         }
@@ -322,7 +317,7 @@ public class MainMenuNew : MonoBehaviour
     public virtual int GetHeight(float value)
     {
         var percent = value * 100 / 480;
-        return UnityBuiltins.parseInt(Screen.height * percent / 100);
+        return (int)(Screen.height * percent / 100);
     }
 
     /// <summary>
@@ -332,7 +327,7 @@ public class MainMenuNew : MonoBehaviour
     public virtual int GetWidth(float value)
     {
         var percent = value * 100 / 800;
-        return UnityBuiltins.parseInt(Screen.width * percent / 100);
+        return (int)(Screen.width * percent / 100);
     }
 
     public virtual void Main()

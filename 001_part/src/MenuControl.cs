@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Clickable 3D menu item. It needs a renderer and collider for the mouse events.

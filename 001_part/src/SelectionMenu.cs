@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Truck picker. count is the shown truck's index in Arr. HighestCar holds how many trucks are
@@ -92,7 +90,7 @@ public class SelectionMenu : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.85f, Screen.width, Screen.width * 0.11f), (Texture)menu);
-        GUI.Label(new Rect(Screen.width * 0.83f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.width * 0.15f * 0.35f), RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("TOTALCOINS")), TimeStyle);
+        GUI.Label(new Rect(Screen.width * 0.83f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.width * 0.15f * 0.35f), string.Empty + PlayerPrefs.GetInt("TOTALCOINS"), TimeStyle);
         if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.87f, Screen.width * 0.09f, Screen.width * 0.09f * 0.71f), string.Empty, Back))
         {
             Application.LoadLevel("MainMenu");
@@ -150,7 +148,7 @@ public class SelectionMenu : MonoBehaviour
                 {
                     count = (count - 1);
                 }
-                for (int i = 0; i < Extensions.get_length(Arr); i++)
+                for (int i = 0; i < Arr.Length; i++)
                 {
                     if (i != count)
                     {
@@ -160,7 +158,7 @@ public class SelectionMenu : MonoBehaviour
             }
         }
         // The Right button hides on the last truck, so count stays below the length of Arr.
-        if (count != ((Extensions.get_length(Arr) - 1)))
+        if (count != ((Arr.Length - 1)))
         {
             if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.7f, Screen.width * 0.08f, Screen.width * 0.08f), string.Empty, RightButton))
             {
@@ -168,7 +166,7 @@ public class SelectionMenu : MonoBehaviour
                 {
                     count = (count + 1);
                 }
-                for (int i = 0; i < Extensions.get_length(Arr); i++)
+                for (int i = 0; i < Arr.Length; i++)
                 {
                     if (i != count)
                     {
@@ -182,7 +180,7 @@ public class SelectionMenu : MonoBehaviour
         if (count + 1 <= highest_level_achieved && GUI.Button(new Rect(Screen.width * 0.87f, Screen.height * 0.87f, Screen.width * 0.09f, Screen.width * 0.09f * 0.71f), string.Empty, playStyle))
         {
             PlayerPrefs.SetString("PlayerCar", Arr[count].name);
-            StartCoroutine_Auto(showLoading());
+            StartCoroutine(showLoading());
             Application.LoadLevel("LevelsMenu");
         }
     }

@@ -154,8 +154,6 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName, object value) => Engine.Run((IEnumerator)Engine.Call(this, methodName, value));
 
-        public void StartCoroutine_Auto(IEnumerator routine) => Engine.Run(routine);
-
         public void Invoke(string methodName, float time) => Engine.Run(Later(methodName, time));
 
         IEnumerator Later(string methodName, float time)
