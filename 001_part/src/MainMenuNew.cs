@@ -93,76 +93,44 @@ public class MainMenuNew : MonoBehaviour
             }
             controleboolean = false;
         }
-        var menuBackground = (Texture2D)Resources.Load("MainMenu/bg");
-        backgroundScreen1 = menuBackground;
-        var settingsBackground = (Texture2D)Resources.Load("BG");
-        settingsMenubg = settingsBackground;
-        var quitDialog = (Texture2D)Resources.Load("Dialog1");
-        Quitbg = quitDialog;
-        var bottomBar = (Texture2D)Resources.Load("BottomBar");
-        BottomBar = bottomBar;
-        var steeringNormal = (Texture2D)Resources.Load("Control_Slim_off 1");
-        steeringtexture.normal.background = steeringNormal;
-        var steeringHover = (Texture2D)Resources.Load("Control_Slim_off 1");
-        steeringtexture.hover.background = steeringHover;
-        var steeringActive = (Texture2D)Resources.Load("Control_Slim_off 1");
-        steeringtexture.active.background = steeringActive;
-        var steeringSelectedNormal = (Texture2D)Resources.Load("Control_Slim_on 1");
-        steeringtextureselcted.normal.background = steeringSelectedNormal;
-        var steeringSelectedHover = (Texture2D)Resources.Load("Control_Slim_on 1");
-        steeringtextureselcted.hover.background = steeringSelectedHover;
-        var steeringSelectedActive = (Texture2D)Resources.Load("Control_Slim_on 1");
-        steeringtextureselcted.active.background = steeringSelectedActive;
-        var backNormal = (Texture2D)Resources.Load("Back1");
-        backtaxture.normal.background = backNormal;
-        var backHover = (Texture2D)Resources.Load("Back1-Off");
-        backtaxture.hover.background = backHover;
-        var backActive = (Texture2D)Resources.Load("Back1-Off");
-        backtaxture.active.background = backActive;
-        var tiltNormal = (Texture2D)Resources.Load("Control_tilt_off 1");
-        tiltTEXTURE.normal.background = tiltNormal;
-        var tiltHover = (Texture2D)Resources.Load("Control_tilt_off 1");
-        tiltTEXTURE.hover.background = tiltHover;
-        var tiltActive = (Texture2D)Resources.Load("Control_tilt_off 1");
-        tiltTEXTURE.active.background = tiltActive;
-        var tiltSelectedNormal = (Texture2D)Resources.Load("Control_tilt_on 1");
-        tiltTEXTUREselected.normal.background = tiltSelectedNormal;
-        var tiltSelectedHover = (Texture2D)Resources.Load("Control_tilt_on 1");
-        tiltTEXTUREselected.hover.background = tiltSelectedHover;
-        var tiltSelectedActive = (Texture2D)Resources.Load("Control_tilt_on 1");
-        tiltTEXTUREselected.active.background = tiltSelectedActive;
-        var settingNormal = (Texture2D)Resources.Load("Setting_off");
-        settingbtn.normal.background = settingNormal;
-        var settingHover = (Texture2D)Resources.Load("Setting_on");
-        settingbtn.hover.background = settingHover;
-        var settingActive = (Texture2D)Resources.Load("Setting_on");
-        settingbtn.active.background = settingActive;
-        var playNormal = (Texture2D)Resources.Load("MainMenu/Start-off");
-        playStyle.normal.background = playNormal;
-        var playHover = (Texture2D)Resources.Load("MainMenu/Start-on");
-        playStyle.hover.background = playHover;
-        var playActive = (Texture2D)Resources.Load("MainMenu/Start-on");
-        playStyle.active.background = playActive;
-        var rateNormal = (Texture2D)Resources.Load("MainMenu/share-n");
-        rateStyle.normal.background = rateNormal;
-        var rateHover = (Texture2D)Resources.Load("MainMenu/share_h");
-        rateStyle.hover.background = rateHover;
-        var rateActive = (Texture2D)Resources.Load("MainMenu/share_h");
-        rateStyle.active.background = rateActive;
-        var moreNormal = (Texture2D)Resources.Load("MainMenu/more-games_off");
-        moreStyle.normal.background = moreNormal;
-        var moreHover = (Texture2D)Resources.Load("MainMenu/more-games_on");
-        moreStyle.hover.background = moreHover;
-        var moreActive = (Texture2D)Resources.Load("MainMenu/more-games_on");
-        moreStyle.active.background = moreActive;
-        var titleBackground = (Texture2D)Resources.Load("title");
-        titleTexture.normal.background = titleBackground;
+        backgroundScreen1 = (Texture2D)Resources.Load("MainMenu/bg");
+        settingsMenubg = (Texture2D)Resources.Load("BG");
+        Quitbg = (Texture2D)Resources.Load("Dialog1");
+        BottomBar = (Texture2D)Resources.Load("BottomBar");
+        steeringtexture.normal.background = (Texture2D)Resources.Load("Control_Slim_off 1");
+        steeringtexture.hover.background = (Texture2D)Resources.Load("Control_Slim_off 1");
+        steeringtexture.active.background = (Texture2D)Resources.Load("Control_Slim_off 1");
+        steeringtextureselcted.normal.background = (Texture2D)Resources.Load("Control_Slim_on 1");
+        steeringtextureselcted.hover.background = (Texture2D)Resources.Load("Control_Slim_on 1");
+        steeringtextureselcted.active.background = (Texture2D)Resources.Load("Control_Slim_on 1");
+        backtaxture.normal.background = (Texture2D)Resources.Load("Back1");
+        backtaxture.hover.background = (Texture2D)Resources.Load("Back1-Off");
+        backtaxture.active.background = (Texture2D)Resources.Load("Back1-Off");
+        tiltTEXTURE.normal.background = (Texture2D)Resources.Load("Control_tilt_off 1");
+        tiltTEXTURE.hover.background = (Texture2D)Resources.Load("Control_tilt_off 1");
+        tiltTEXTURE.active.background = (Texture2D)Resources.Load("Control_tilt_off 1");
+        tiltTEXTUREselected.normal.background = (Texture2D)Resources.Load("Control_tilt_on 1");
+        tiltTEXTUREselected.hover.background = (Texture2D)Resources.Load("Control_tilt_on 1");
+        tiltTEXTUREselected.active.background = (Texture2D)Resources.Load("Control_tilt_on 1");
+        settingbtn.normal.background = (Texture2D)Resources.Load("Setting_off");
+        settingbtn.hover.background = (Texture2D)Resources.Load("Setting_on");
+        settingbtn.active.background = (Texture2D)Resources.Load("Setting_on");
+        playStyle.normal.background = (Texture2D)Resources.Load("MainMenu/Start-off");
+        playStyle.hover.background = (Texture2D)Resources.Load("MainMenu/Start-on");
+        playStyle.active.background = (Texture2D)Resources.Load("MainMenu/Start-on");
+        rateStyle.normal.background = (Texture2D)Resources.Load("MainMenu/share-n");
+        rateStyle.hover.background = (Texture2D)Resources.Load("MainMenu/share_h");
+        rateStyle.active.background = (Texture2D)Resources.Load("MainMenu/share_h");
+        moreStyle.normal.background = (Texture2D)Resources.Load("MainMenu/more-games_off");
+        moreStyle.hover.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
+        moreStyle.active.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
+        titleTexture.normal.background = (Texture2D)Resources.Load("title");
         // Positions are laid out on an 800x480 reference screen and scaled. The button rects use
         // GetWidth for height too, so buttons stay square.
-        backgroundScreenPos1 = new Rect((float)0, (float)0, (float)GetWidth(800), (float)GetHeight(480));
-        playPos = new Rect((float)GetWidth(695), (float)GetHeight(420), (float)GetWidth(50), (float)GetWidth(50));
-        ratePos = new Rect((float)GetWidth(375), (float)GetHeight(420), (float)GetWidth(50), (float)GetWidth(50));
-        morePos = new Rect((float)GetWidth(220), (float)GetHeight(420), (float)GetWidth(50), (float)GetWidth(50));
+        backgroundScreenPos1 = new Rect(0, 0, GetWidth(800), GetHeight(480));
+        playPos = new Rect(GetWidth(695), GetHeight(420), GetWidth(50), GetWidth(50));
+        ratePos = new Rect(GetWidth(375), GetHeight(420), GetWidth(50), GetWidth(50));
+        morePos = new Rect(GetWidth(220), GetHeight(420), GetWidth(50), GetWidth(50));
         isQuit = false;
     }
 
@@ -207,7 +175,7 @@ public class MainMenuNew : MonoBehaviour
 
     public virtual void Quit()
     {
-        GUI.DrawTexture(new Rect((float)0, (float)0, (float)GetWidth(800), (float)GetHeight(480)), (Texture)Quitbg);
+        GUI.DrawTexture(new Rect(0, 0, GetWidth(800), GetHeight(480)), Quitbg);
         // Button height is 0.2 * 0.25 of the screen width, tied to width to keep the image's
         // aspect.
         if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.5f, Screen.width * 0.15f, Screen.width * 0.2f * 0.25f), string.Empty, Quittaxture))
@@ -229,7 +197,7 @@ public class MainMenuNew : MonoBehaviour
     /// </summary>
     public virtual void showcontrole()
     {
-        GUI.DrawTexture(new Rect((float)0, (float)0, (float)GetWidth(800), (float)GetHeight(480)), (Texture)settingsMenubg);
+        GUI.DrawTexture(new Rect(0, 0, GetWidth(800), GetHeight(480)), settingsMenubg);
         if (GUI.Button(new Rect(Screen.width * 0.12f, Screen.height * 0.7f, Screen.width * 0.1f, Screen.width * 0.1f * 0.71f), string.Empty, backtaxture))
         {
             iscontrole = false;
@@ -266,16 +234,16 @@ public class MainMenuNew : MonoBehaviour
 
     public virtual void showGUI()
     {
-        GUI.DrawTexture(backgroundScreenPos1, (Texture)backgroundScreen1);
+        GUI.DrawTexture(backgroundScreenPos1, backgroundScreen1);
         // The title's y and height come from Screen.width, so it keeps its aspect on any screen
         // shape.
-        GUI.DrawTexture(new Rect(Screen.width * 0.15f, Screen.width * 0, Screen.width * 0.7f, Screen.width * 0.18f), (Texture)titleTexture.normal.background);
-        GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height - Screen.width * 0.072f, Screen.width, Screen.width * 0.0722f), (Texture)BottomBar);
+        GUI.DrawTexture(new Rect(Screen.width * 0.15f, Screen.width * 0, Screen.width * 0.7f, Screen.width * 0.18f), titleTexture.normal.background);
+        GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height - Screen.width * 0.072f, Screen.width, Screen.width * 0.0722f), BottomBar);
         if (loading)
         {
-            GUI.DrawTexture(new Rect(Screen.width * 0.7f, (float)GetHeight(380), Screen.width * 0.3f, (float)GetHeight(20)), (Texture)LoadingTex);
+            GUI.DrawTexture(new Rect(Screen.width * 0.7f, GetHeight(380), Screen.width * 0.3f, GetHeight(20)), LoadingTex);
         }
-        if (GUI.Button(new Rect(Screen.width * 0.065f, (float)GetHeight(420), Screen.width * 0.063f, Screen.width * 0.063f), string.Empty, settingbtn))
+        if (GUI.Button(new Rect(Screen.width * 0.065f, GetHeight(420), Screen.width * 0.063f, Screen.width * 0.063f), string.Empty, settingbtn))
         {
             iscontrole = true;
         }
@@ -296,17 +264,17 @@ public class MainMenuNew : MonoBehaviour
         }
         // The two sound buttons share one rect and only one is drawn per state. The second check
         // reads the pref again, so after a click the other button appears in the same pass.
-        if (PlayerPrefs.GetString("Sound") == "Off" && GUI.Button(new Rect(Screen.width * 0.66f, (float)GetHeight(420), Screen.width * 0.063f, Screen.width * 0.063f), string.Empty, SoundOff))
+        if (PlayerPrefs.GetString("Sound") == "Off" && GUI.Button(new Rect(Screen.width * 0.66f, GetHeight(420), Screen.width * 0.063f, Screen.width * 0.063f), string.Empty, SoundOff))
         {
             PlayerPrefs.SetString("Sound", "On");
             PlayerPrefs.Save();
             AudioListener.volume = 1.0f;
         }
-        if (PlayerPrefs.GetString("Sound") == "On" && GUI.Button(new Rect(Screen.width * 0.66f, (float)GetHeight(420), Screen.width * 0.063f, Screen.width * 0.063f), string.Empty, SoundOn))
+        if (PlayerPrefs.GetString("Sound") == "On" && GUI.Button(new Rect(Screen.width * 0.66f, GetHeight(420), Screen.width * 0.063f, Screen.width * 0.063f), string.Empty, SoundOn))
         {
             PlayerPrefs.SetString("Sound", "Off");
             PlayerPrefs.Save();
-            AudioListener.volume = (float)0;
+            AudioListener.volume = 0f;
         }
     }
 

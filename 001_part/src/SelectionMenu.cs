@@ -45,7 +45,7 @@ public class SelectionMenu : MonoBehaviour
     public virtual void Awake()
     {
         // GetInt returns 0 for an unset key, so the first truck is always unlocked.
-        if ((PlayerPrefs.GetInt("HighestCar") == 0))
+        if (PlayerPrefs.GetInt("HighestCar") == 0)
         {
             PlayerPrefs.SetInt("HighestCar", 1);
         }
@@ -64,20 +64,13 @@ public class SelectionMenu : MonoBehaviour
         TimeStyle.font = Resources.Load("arial") as Font;
         TimeStyle.fontStyle = FontStyle.BoldAndItalic;
         TimeStyle.alignment = TextAnchor.MiddleCenter;
-        var timerBackground = Resources.Load("timerds") as Texture2D;
-        TimeStyle.normal.background = timerBackground;
-        var lock1Background = Resources.Load("60") as Texture2D;
-        Lock1.normal.background = lock1Background;
-        var lock2Background = Resources.Load("120") as Texture2D;
-        Lock2.normal.background = lock2Background;
-        var detail1 = Resources.Load("Details1") as Texture2D;
-        TruckDetail1 = detail1;
-        var detail2 = Resources.Load("Details2") as Texture2D;
-        TruckDetail2 = detail2;
-        var detail3 = Resources.Load("Details3") as Texture2D;
-        TruckDetail3 = detail3;
-        var bottomBar = Resources.Load("BottomBar") as Texture2D;
-        menu = bottomBar;
+        TimeStyle.normal.background = Resources.Load("timerds") as Texture2D;
+        Lock1.normal.background = Resources.Load("60") as Texture2D;
+        Lock2.normal.background = Resources.Load("120") as Texture2D;
+        TruckDetail1 = Resources.Load("Details1") as Texture2D;
+        TruckDetail2 = Resources.Load("Details2") as Texture2D;
+        TruckDetail3 = Resources.Load("Details3") as Texture2D;
+        menu = Resources.Load("BottomBar") as Texture2D;
     }
 
     public virtual void Update()
@@ -89,8 +82,8 @@ public class SelectionMenu : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.85f, Screen.width, Screen.width * 0.11f), (Texture)menu);
-        GUI.Label(new Rect(Screen.width * 0.83f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.width * 0.15f * 0.35f), string.Empty + PlayerPrefs.GetInt("TOTALCOINS"), TimeStyle);
+        GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.85f, Screen.width, Screen.width * 0.11f), menu);
+        GUI.Label(new Rect(Screen.width * 0.83f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.width * 0.15f * 0.35f), PlayerPrefs.GetInt("TOTALCOINS").ToString(), TimeStyle);
         if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.87f, Screen.width * 0.09f, Screen.width * 0.09f * 0.71f), string.Empty, Back))
         {
             Application.LoadLevel("MainMenu");
@@ -103,8 +96,8 @@ public class SelectionMenu : MonoBehaviour
             // nothing. HighestCar only rises, so buying never relocks a truck.
             if (count == 1 && GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.7f, Screen.width * 0.2f, Screen.width * 0.2f * 0.33f), string.Empty, Lock1) && count == 1 && PlayerPrefs.GetInt("TOTALCOINS") >= 60)
             {
-                PlayerPrefs.SetInt("TOTALCOINS", (PlayerPrefs.GetInt("TOTALCOINS") - 60));
-                if ((PlayerPrefs.GetInt("HighestCar") <= 1))
+                PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") - 60);
+                if (PlayerPrefs.GetInt("HighestCar") <= 1)
                 {
                     PlayerPrefs.SetInt("HighestCar", 2);
                     highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
@@ -112,8 +105,8 @@ public class SelectionMenu : MonoBehaviour
             }
             if (count == 2 && GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.7f, Screen.width * 0.2f, Screen.width * 0.2f * 0.33f), string.Empty, Lock2) && count == 2 && PlayerPrefs.GetInt("TOTALCOINS") >= 120)
             {
-                PlayerPrefs.SetInt("TOTALCOINS", (PlayerPrefs.GetInt("TOTALCOINS") - 120));
-                if ((PlayerPrefs.GetInt("HighestCar") <= 2))
+                PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") - 120);
+                if (PlayerPrefs.GetInt("HighestCar") <= 2)
                 {
                     PlayerPrefs.SetInt("HighestCar", 3);
                     highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
@@ -122,19 +115,19 @@ public class SelectionMenu : MonoBehaviour
         }
         if (count == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width * 0.19f, Screen.height * 0.89f, Screen.width * 0.61f, Screen.width * 0.61f * 0.11f), (Texture)TruckDetail1);
+            GUI.DrawTexture(new Rect(Screen.width * 0.19f, Screen.height * 0.89f, Screen.width * 0.61f, Screen.width * 0.61f * 0.11f), TruckDetail1);
         }
         else
         {
             if (count == 1)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.19f, Screen.height * 0.89f, Screen.width * 0.61f, Screen.width * 0.61f * 0.11f), (Texture)TruckDetail2);
+                GUI.DrawTexture(new Rect(Screen.width * 0.19f, Screen.height * 0.89f, Screen.width * 0.61f, Screen.width * 0.61f * 0.11f), TruckDetail2);
             }
             else
             {
                 if (count == 2)
                 {
-                    GUI.DrawTexture(new Rect(Screen.width * 0.19f, Screen.height * 0.89f, Screen.width * 0.61f, Screen.width * 0.61f * 0.11f), (Texture)TruckDetail3);
+                    GUI.DrawTexture(new Rect(Screen.width * 0.19f, Screen.height * 0.89f, Screen.width * 0.61f, Screen.width * 0.61f * 0.11f), TruckDetail3);
                 }
             }
         }
@@ -146,7 +139,7 @@ public class SelectionMenu : MonoBehaviour
                 // new one next frame.
                 if (count > 0)
                 {
-                    count = (count - 1);
+                    count = count - 1;
                 }
                 for (int i = 0; i < Arr.Length; i++)
                 {
@@ -158,13 +151,13 @@ public class SelectionMenu : MonoBehaviour
             }
         }
         // The Right button hides on the last truck, so count stays below the length of Arr.
-        if (count != ((Arr.Length - 1)))
+        if (count != Arr.Length - 1)
         {
             if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.7f, Screen.width * 0.08f, Screen.width * 0.08f), string.Empty, RightButton))
             {
                 if (count < 3)
                 {
-                    count = (count + 1);
+                    count = count + 1;
                 }
                 for (int i = 0; i < Arr.Length; i++)
                 {
@@ -201,7 +194,7 @@ public class SelectionMenu : MonoBehaviour
     /// </summary>
     public virtual int GetFontSize(int Ratio)
     {
-        return (Mathf.Min(Screen.width, Screen.height) / Ratio);
+        return Mathf.Min(Screen.width, Screen.height) / Ratio;
     }
 
     public virtual void Main()

@@ -61,7 +61,7 @@ public class GamePlayController : MonoBehaviour {
 		}
 
 
-		TotalChancesLabel.text = string.Empty+ Chances.ToString();
+		TotalChancesLabel.text = Chances.ToString();
 		// isFailed makes OnGameOver fire only once and blocks the player from being reactivated
 		// below.
 		if (!isFailed && Chances <= 0) {

@@ -38,7 +38,7 @@ void enablecanvas(){
 			}
 			// The factor 4 saves at four times screen resolution; path is joined to the number
 			// with no separator.
-			Application.CaptureScreenshot(path+""+PlayerPrefs.GetInt("picnumber")+".png",4);  
+			Application.CaptureScreenshot(path+PlayerPrefs.GetInt("picnumber")+".png",4);  
 					PlayerPrefs.SetInt("picnumber",PlayerPrefs.GetInt("picnumber")+1);
 			// Invoke uses scaled time, so while paused the menus stay hidden until play resumes.
 			Invoke("enablecanvas",1f);
