@@ -31,8 +31,4 @@ public class MenuControl : MonoBehaviour
             Application.LoadLevel(1);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -196,13 +196,4 @@ public class SelectionMenu : MonoBehaviour
     {
         return Mathf.Min(Screen.width, Screen.height) / Ratio;
     }
-
-    public virtual void Main()
-    {
-    }
-
-    static SelectionMenu()
-    {
-        count = 0;
-    }
 }

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class AudioMangaer : MonoBehaviour {
-public AudioMangaer(){
-}
 	public AudioClip[] audioClipArray;
 
 	// Use this for initialization

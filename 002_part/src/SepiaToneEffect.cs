@@ -4,8 +4,6 @@ using UnityEngine;
 [ExecuteInEditMode]
 [AddComponentMenu("Image Effects/Sepia Tone")]
 public class SepiaToneEffect : ImageEffectBase {
-public SepiaToneEffect(){
-}
 	void OnRenderImage (RenderTexture source, RenderTexture destination){
 		
 		// Unity calls this after the camera renders; the whole frame passes through the inherited

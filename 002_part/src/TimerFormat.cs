@@ -13,8 +13,6 @@ using UnityEngine;
 /// guiText.text = "Time = " + TimerFormat.FormatTime ((int)Time.time);
 /// </summary>
 public class TimerFormat {
-public TimerFormat(){
-}
 	public static string FormatTime(int time) {
 		TimeSpan timeSpan = TimeSpan.FromSeconds( time );
 		// Hours are dropped, so minutes wrap at 60: 3725 seconds gives "02:05".

@@ -8,8 +8,6 @@ using UnityEngine;
 public class TwirlEffect : ImageEffectBase {
 	public Vector2 radius = new Vector2(0.3f, 0.3f);
 	public float angle = 50.0f;
-	public TwirlEffect(){
-	}
 	public Vector2 center = new Vector2(0.5f, 0.5f);
 	
 

@@ -5,8 +5,6 @@ using UnityEngine;
 public class VortexEffect : ImageEffectBase {
 	public Vector2 radius = new Vector2(0.4f, 0.4f);
 	public float angle = 50.0f;
-	public VortexEffect(){
-	}
 	public Vector2 center = new Vector2(0.5f, 0.5f);
 	
 
