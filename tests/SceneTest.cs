@@ -22,7 +22,7 @@ public abstract class SceneTest
     /// <summary>A new run of the app: the game's statics that no Start resets are back at their first values.</summary>
     protected static void NewRun()
     {
-        MainMenuNew.controleboolean = true;
+        MainMenuNew.firstMenuLoad = true;
         GamePlayController.isSuccess = false;
         RadialSlider.angle = 0;
     }

@@ -9,11 +9,11 @@ using UnityEngine;
 public class MainMenuNew : MonoBehaviour
 {
     /// <summary>
-    /// Set true by the static constructor, so it is true only once per app run. Start uses it to
+    /// Static and true from the start, so it is true only once per app run. Start uses it to
     /// apply first-run defaults just on the first menu load, not on every return to the menu.
     /// </summary>
     [NonSerialized]
-    public static bool controleboolean;
+    public static bool firstMenuLoad = true;
 
     private Texture2D backgroundScreen1;
 
@@ -78,7 +78,7 @@ public class MainMenuNew : MonoBehaviour
         AdsManager.ShowUnityBanner();
         // On the first menu load of each run, steering is forced as the turn control even if tilt
         // was saved before.
-        if (controleboolean)
+        if (firstMenuLoad)
         {
             PlayerPrefs.SetString("TurnControl", "steering");
             PlayerPrefs.Save();
@@ -91,7 +91,7 @@ public class MainMenuNew : MonoBehaviour
                 PlayerPrefs.Save();
                 AudioListener.volume = 1.0f;
             }
-            controleboolean = false;
+            firstMenuLoad = false;
         }
         backgroundScreen1 = (Texture2D)Resources.Load("MainMenu/bg");
         settingsMenubg = (Texture2D)Resources.Load("BG");
@@ -296,14 +296,5 @@ public class MainMenuNew : MonoBehaviour
     {
         var percent = value * 100 / 800;
         return (int)(Screen.width * percent / 100);
-    }
-
-    public virtual void Main()
-    {
-    }
-
-    static MainMenuNew()
-    {
-        controleboolean = true;
     }
 }
