@@ -26,7 +26,7 @@ public class SelectionMenu : MonoBehaviour
 
     public GameObject[] Arr;
 
-    private int highest_level_achieved;
+    private int highestCar;
 
     public GUIStyle TimeStyle;
 
@@ -49,7 +49,7 @@ public class SelectionMenu : MonoBehaviour
         {
             PlayerPrefs.SetInt("HighestCar", 1);
         }
-        highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+        highestCar = PlayerPrefs.GetInt("HighestCar");
         count = 0;
         // Expects at least three trucks in Arr, or this throws.
         Arr[0].SetActive(true);
@@ -90,7 +90,7 @@ public class SelectionMenu : MonoBehaviour
         }
         // Buy buttons show only while the shown truck is locked; truck index n needs HighestCar of
         // at least n + 1.
-        if (!(count + 1 <= highest_level_achieved))
+        if (!(count + 1 <= highestCar))
         {
             // Truck 1 costs 60 coins and truck 2 costs 120. A click with too few coins does
             // nothing. HighestCar only rises, so buying never relocks a truck.
@@ -100,7 +100,7 @@ public class SelectionMenu : MonoBehaviour
                 if (PlayerPrefs.GetInt("HighestCar") <= 1)
                 {
                     PlayerPrefs.SetInt("HighestCar", 2);
-                    highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+                    highestCar = PlayerPrefs.GetInt("HighestCar");
                 }
             }
             if (count == 2 && GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.7f, Screen.width * 0.2f, Screen.width * 0.2f * 0.33f), string.Empty, Lock2) && count == 2 && PlayerPrefs.GetInt("TOTALCOINS") >= 120)
@@ -109,7 +109,7 @@ public class SelectionMenu : MonoBehaviour
                 if (PlayerPrefs.GetInt("HighestCar") <= 2)
                 {
                     PlayerPrefs.SetInt("HighestCar", 3);
-                    highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+                    highestCar = PlayerPrefs.GetInt("HighestCar");
                 }
             }
         }
@@ -170,7 +170,7 @@ public class SelectionMenu : MonoBehaviour
         }
         // Play is shown only for unlocked trucks. The chosen truck's GameObject name is stored as
         // PlayerCar, so the level scene must match it by that name.
-        if (count + 1 <= highest_level_achieved && GUI.Button(new Rect(Screen.width * 0.87f, Screen.height * 0.87f, Screen.width * 0.09f, Screen.width * 0.09f * 0.71f), string.Empty, playStyle))
+        if (count + 1 <= highestCar && GUI.Button(new Rect(Screen.width * 0.87f, Screen.height * 0.87f, Screen.width * 0.09f, Screen.width * 0.09f * 0.71f), string.Empty, playStyle))
         {
             PlayerPrefs.SetString("PlayerCar", Arr[count].name);
             StartCoroutine(showLoading());

@@ -42,13 +42,13 @@ public class LevelManager : MonoBehaviour
 	}
 	public void checkLevel(int n)
     {
-		StartCoroutine (Example (n));
+		StartCoroutine (LoadChosenLevel (n));
 	}
 	/// <summary>
 	/// The scene activates about 2 seconds after the choice: 1 second before the loading sign and 1
 	/// second after it.
 	/// </summary>
-	IEnumerator Example(int n)
+	IEnumerator LoadChosenLevel(int n)
 	{
 		PlayerPrefs.SetInt ("Level" , n);
 		yield return new WaitForSeconds (1);

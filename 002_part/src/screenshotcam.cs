@@ -11,19 +11,19 @@ public class screenshotcam : MonoBehaviour {
 	public float fastMoveFactor = 3f;
 	public static int counter = 0;
 	public string path;
-	private Canvas[] can;
+	private Canvas[] canvases;
 	
 	void Start(){
 
 		// Canvases are found once, so ones created later are not hidden for screenshots.
-		can = FindObjectsOfType<Canvas> ();
+		canvases = FindObjectsOfType<Canvas> ();
 		// The picture number is kept in PlayerPrefs, so numbering continues across sessions.
 		if(!PlayerPrefs.HasKey("picnumber")){
 			PlayerPrefs.SetInt("picnumber",1);
 		}
 	}
 void enablecanvas(){
-		foreach(Canvas c in can){
+		foreach(Canvas c in canvases){
 			c.gameObject.SetActive(true);
 		}
 	}
@@ -32,7 +32,7 @@ void enablecanvas(){
 		
 		if(Input.GetKeyDown(KeyCode.C)){
 
-			foreach(Canvas c in can){
+			foreach(Canvas c in canvases){
 				c.gameObject.SetActive(false);
 				Debug.Log(c.name);
 			}
