@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Music, image effects, the free screenshot camera, the turntable and the time text of 002_part.</summary>
+/// <summary>Music, image effects, the free screenshot camera, the turntable and the time text.</summary>
 public class EffectsTests : SceneTest
 {
     [Fact]

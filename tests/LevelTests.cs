@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The level scene of 002_part that GameManager runs by "PlayerCar" and "Level", with its finish trigger.</summary>
+/// <summary>The level scene that GameManager runs by "PlayerCar" and "Level", with its finish trigger.</summary>
 public class LevelTests : SceneTest
 {
     readonly GameObject[] trucks;

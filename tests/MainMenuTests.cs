@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The immediate-mode menus of 001_part: the main menu, the 3D menu item and the truck shop.</summary>
+/// <summary>The immediate-mode menus: the main menu, the 3D menu item and the truck shop.</summary>
 public class MainMenuTests : SceneTest
 {
     static MainMenuNew MainMenu()

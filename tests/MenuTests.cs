@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The uGUI menus of 002_part: main menu, garage and the two level selects.</summary>
+/// <summary>The uGUI menus: main menu, garage and the two level selects.</summary>
 public class MenuTests : SceneTest
 {
     static T[] Many<T>(string name, int count) where T : Component, new() =>
